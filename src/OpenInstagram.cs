@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class OpenInstagram : MonoBehaviour
+{
+    public void OpenInsta()
+    {
+        Application.OpenURL("instagram://user?username=pelnorel");
+    }
+}
