@@ -21,7 +21,7 @@ public class ButtonsFunctions : MonoBehaviour
 
     public void LoadMainMenu()
     {
-        SceneManager.LoadScene("MainMenu");
+        SceneManager.LoadScene("02_PlayerSelection");
     }
 
     public void ShowOnterstitial()
