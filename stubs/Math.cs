@@ -72,11 +72,6 @@ namespace UnityEngine
         {
             return new Vector2(_v.x, _v.y);
         }
-
-        public override string ToString()
-        {
-            return "(" + x + ", " + y + ")";
-        }
     }
 
     /// <summary>
@@ -157,11 +152,6 @@ namespace UnityEngine
         {
             _t = Math.Clamp(_t, 0f, 1f);
             return _a + (_b - _a) * _t;
-        }
-
-        public override string ToString()
-        {
-            return "(" + x + ", " + y + ", " + z + ")";
         }
     }
 
