@@ -11,11 +11,7 @@ using UnityEngine.UI;
 /// </summary>
 public static class Scenes
 {
-    /// <summary>
-    /// The click sound every menu button launches through PoolParticles.
-    /// </summary>
-    public static readonly GameObject buttonSound = Sound("ButtonSound");
-
+    static readonly GameObject buttonSound = Sound("ButtonSound");
     static readonly GameObject clickSound = Sound("ClickSound");
     static readonly GameObject impactSound = Sound("ImpactSound");
     static readonly GameObject explosionSound = Sound("ExplosionSound");
