@@ -287,7 +287,7 @@ public class RetoManager : MonoBehaviour {
                     texto.text = "<color=#ff3333>" + main.looserName + "</color>, Have you ever been unfaithful to your partner?";
                     break;
                 case 6:
-                    texto.text = "<color=#ff3333>" + main.looserName + "</color>, Would you be able to lie to <color=#00ffffff>" + main.winnerName + "</color> for their own benefit?";
+                    texto.text = "<color=#ff3333>" + main.looserName + "</color>, Would you be able to lie to <color=#00ffffff>" + main.winnerName + "</color> for your own benefit?";
                     break;
                 case 7:
                     texto.text = "<color=#ff3333>" + main.looserName + "</color>, Would you have sex with the couple of one of your friends here?";
