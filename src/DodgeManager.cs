@@ -210,17 +210,17 @@ public class DodgeManager : MonoBehaviour
                 {
                     timeToWin += Time.deltaTime;
 
-                    if (timeToWin > 0.2f)
-                    {
-                        nextState = 4;
-                    }
-
                     // If both players are hit inside that window the round carries on as if
                     // neither was hit, and the grace clock restarts.
                     if(winnerPlayerOne == true && winnerPlayerTwo == true)
                     {
                         winnerPlayerOne = winnerPlayerTwo = false;
                         timeToWin = 0;
+                    }
+
+                    if (timeToWin > 0.2f)
+                    {
+                        nextState = 4;
                     }
                 }
 

@@ -16,9 +16,10 @@ public class GHObstacleMovement : MonoBehaviour
         {
             case 0:
                 // A new material is created each time so the color change doesn't affect other
-                // notes that share the material.
+                // notes that share the material, and the one it replaces is destroyed.
                 Material mat = new Material(GetComponent<Renderer>().material);
                 mat.color = new Color(1, 1, 0, 1);
+                Destroy(GetComponent<Renderer>().material);
                 GetComponent<Renderer>().material = mat;
 
                 break;
@@ -26,18 +27,21 @@ public class GHObstacleMovement : MonoBehaviour
             case 1:
                 mat = new Material(GetComponent<Renderer>().material);
                 mat.color = new Color(0, 1, 1, 1);
+                Destroy(GetComponent<Renderer>().material);
                 GetComponent<Renderer>().material = mat;
             break;
 
             case 2:
                 mat = new Material(GetComponent<Renderer>().material);
                 mat.color = new Color(0, 1, 0, 1);
+                Destroy(GetComponent<Renderer>().material);
                 GetComponent<Renderer>().material = mat;
                break;
 
             case 3:
                 mat = new Material(GetComponent<Renderer>().material);
                 mat.color = new Color(0, 0.1f, 1, 1);
+                Destroy(GetComponent<Renderer>().material);
                 GetComponent<Renderer>().material = mat;
                 break;
 

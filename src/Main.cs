@@ -85,6 +85,7 @@ public class Main : MonoBehaviour
         else
         {//Just 1 instance allowed
             Destroy(this.gameObject);
+            return;
         }
 
         // The shared static MusicManager must sit on the same GameObject as Main.

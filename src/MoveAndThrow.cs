@@ -6,13 +6,13 @@ using UnityEngine.UI;
 /// A draggable ball: held, it follows the finger; released, it is thrown with the average drag
 /// delta.
 /// </summary>
-public class MoveAndThrow : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler, IPointerDownHandler
+public class MoveAndThrow : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDragHandler, IPointerDownHandler, IPointerUpHandler
 {
     public TirarPelotasManager tpm;
 
 
     /// <summary>
-    /// Number of drag samples averaged in Shoot; Reset sets it to 1, not 0.
+    /// Number of drag samples averaged in Shoot; Reset sets it to 0.
     /// </summary>
     public int cont = 0;
     public Vector2 direccion;
@@ -82,6 +82,12 @@ public class MoveAndThrow : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
         }
     }
 
+    //Al levantar el dedo sin arrastrar se suelta la pelota
+    public void OnPointerUp(PointerEventData eventData)
+    {
+        dragging = false;
+    }
+
     /// <summary>
     /// Kept empty so the EventSystem sends OnEndDrag, which drives the throw.
     /// </summary>
@@ -130,10 +136,9 @@ public class MoveAndThrow : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
     //Establece la dirección basandose en los datos computados de cambio del eje X y cambio del eje Y
     public void Shoot()
     {
-        // With cont at 1 after Reset, a throw without samples divides x_d and y_d (both 0) by 1
-        // and gives no force.
-        direccion.x = x_d / cont;
-        direccion.y = y_d / cont;
+        // A throw without samples divides x_d and y_d (both 0) by 1 and gives no force.
+        direccion.x = x_d / Mathf.Max(cont, 1);
+        direccion.y = y_d / Mathf.Max(cont, 1);
 
         // Scaled by screen width so a throw covers a similar share of the screen at any
         // resolution.
@@ -148,6 +153,6 @@ public class MoveAndThrow : MonoBehaviour, IBeginDragHandler, IDragHandler, IEnd
     {
         x_d = 0;
         y_d = 0;
-        cont = 1;
+        cont = 0;
     }
 }

@@ -66,7 +66,7 @@ public class TextManager : MonoBehaviour
     }
 
     /// <summary>
-    /// main is only set here, so LoadText must not be called before this Start has run.
+    /// LoadText sets main as well, so loaders may ask for texts before this Start has run.
     /// </summary>
     private void Start()
     {
@@ -80,6 +80,7 @@ public class TextManager : MonoBehaviour
     /// </summary>
     public string LoadText(Texts _textID)
     {
+        main = Main.instance;
         switch (_textID)
         {
             case Texts.SeleccionDeJugadores:

@@ -108,7 +108,7 @@ namespace UnityEngine
     /// <summary>
     /// A colour to draw with.
     /// </summary>
-    public class Material
+    public class Material : Object
     {
         public Color color = Color.white;
 

@@ -27,6 +27,11 @@ namespace UnityEngine.EventSystems
         void OnPointerDown(PointerEventData eventData);
     }
 
+    public interface IPointerUpHandler
+    {
+        void OnPointerUp(PointerEventData eventData);
+    }
+
     public interface IBeginDragHandler
     {
         void OnBeginDrag(PointerEventData eventData);

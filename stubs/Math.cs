@@ -269,13 +269,18 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// Float helpers.
+    /// Number helpers.
     /// </summary>
     public static class Mathf
     {
         public static float Abs(float _f)
         {
             return Math.Abs(_f);
+        }
+
+        public static int Max(int _a, int _b)
+        {
+            return Math.Max(_a, _b);
         }
     }
 

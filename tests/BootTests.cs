@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 public class BootTests
@@ -23,5 +24,24 @@ public class BootTests
         Assert.Equal(new[] { "Ana", "Luis", "Marta" }, Main.instance.playerList);
         Assert.Equal(3, Main.instance.playerNumber);
         Assert.Equal(1, Main.instance.languageSelected);
+    }
+
+    [Fact]
+    public void ALabelShownBeforeTheFirstFrameGetsItsText_AndASecondMainLeavesTheMusicToTheFirst()
+    {
+        PlayerPrefs.DeleteAll();
+        Game.Boot();
+        GameObject label = new GameObject("Label");
+        label.AddComponent<Text>();
+        label.AddComponent<TextLoader>();
+        Assert.Equal("Player\nSelection", label.GetComponent<Text>().text);
+
+        MusicManager music = Main.musicManager;
+        GameObject copy = new GameObject("Main");
+        copy.AddComponent<AudioSource>();
+        copy.AddComponent<MusicManager>();
+        copy.AddComponent<Main>();
+        Game.Frame();
+        Assert.Same(music, Main.musicManager);
     }
 }

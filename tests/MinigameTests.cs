@@ -52,6 +52,13 @@ public class MinigameTests
     {
         TirarPelotasManager game = Play.Open<TirarPelotasManager>("TirarPelotas");
         Play.Start(() => game.state);
+        MoveAndThrow tapped = game.pelotas[0].GetComponent<MoveAndThrow>();
+        PointerEventData tap = new PointerEventData { position = tapped.transform.position };
+        tapped.OnPointerDown(tap);
+        tapped.OnPointerUp(tap);
+        tap.position = tap.position + new Vector2(40, 0);
+        Game.Frame();
+        Assert.NotEqual(tap.position, (Vector2)tapped.transform.position);
         foreach (GameObject ball in game.pelotas.Where(b => b.transform.position.y < Screen.height / 2))
         {
             MoveAndThrow thrower = ball.GetComponent<MoveAndThrow>();
