@@ -100,46 +100,46 @@ public class CLButtonColor : MonoBehaviour
     {
         // The tapped button is taken from the EventSystem selection, so these handlers only work
         // when called from the buttons' click events.
-        GameObject miGameObjCube = EventSystem.current.currentSelectedGameObject;
-        ColoresLocosManager stateText = GameObject.Find("ColoresLocosManager").GetComponent<ColoresLocosManager>();
+        GameObject tappedButton = EventSystem.current.currentSelectedGameObject;
+        ColoresLocosManager coloresLocosManager = GameObject.Find("ColoresLocosManager").GetComponent<ColoresLocosManager>();
         // Acts only while the manager is waiting for an answer (state 4) and the rival has not
         // already won.
-        if (stateText.state == 4 && stateText.ganadorJugador2 == false)
+        if (coloresLocosManager.state == 4 && coloresLocosManager.ganadorJugador2 == false)
         {
             // Matching is by displayed text, so these literals must stay identical to the ones set
             // in Start.
-            if ((miGameObjCube.GetComponentInChildren<Text>().text == "Correcto" || miGameObjCube.GetComponentInChildren<Text>().text == "Correct") && stateText.respuestaVerdad)
+            if ((tappedButton.GetComponentInChildren<Text>().text == "Correcto" || tappedButton.GetComponentInChildren<Text>().text == "Correct") && coloresLocosManager.respuestaVerdad)
             {
-                stateText.ganadorJugador1 = true;
+                coloresLocosManager.ganadorJugador1 = true;
             }
-            else if ((miGameObjCube.GetComponentInChildren<Text>().text == "Falso" || miGameObjCube.GetComponentInChildren<Text>().text == "False") && !stateText.respuestaVerdad)
+            else if ((tappedButton.GetComponentInChildren<Text>().text == "Falso" || tappedButton.GetComponentInChildren<Text>().text == "False") && !coloresLocosManager.respuestaVerdad)
             {
-                stateText.ganadorJugador1 = true;
+                coloresLocosManager.ganadorJugador1 = true;
             }
             else
             {
                 // A wrong tap hands the win to the other player.
-                stateText.ganadorJugador2 = true;
+                coloresLocosManager.ganadorJugador2 = true;
             }
         }
     }
     public void ButtonP2()
     {
-        GameObject miGameObjCube = EventSystem.current.currentSelectedGameObject;
-        ColoresLocosManager stateText = GameObject.Find("ColoresLocosManager").GetComponent<ColoresLocosManager>();
-        if (stateText.state == 4 && stateText.ganadorJugador1 == false)
+        GameObject tappedButton = EventSystem.current.currentSelectedGameObject;
+        ColoresLocosManager coloresLocosManager = GameObject.Find("ColoresLocosManager").GetComponent<ColoresLocosManager>();
+        if (coloresLocosManager.state == 4 && coloresLocosManager.ganadorJugador1 == false)
         {
-            if ((miGameObjCube.GetComponentInChildren<Text>().text == "Correcto" || miGameObjCube.GetComponentInChildren<Text>().text == "Correct") && stateText.respuestaVerdad)
+            if ((tappedButton.GetComponentInChildren<Text>().text == "Correcto" || tappedButton.GetComponentInChildren<Text>().text == "Correct") && coloresLocosManager.respuestaVerdad)
             {
-                stateText.ganadorJugador2 = true;
+                coloresLocosManager.ganadorJugador2 = true;
             }
-            else if ((miGameObjCube.GetComponentInChildren<Text>().text == "Falso" || miGameObjCube.GetComponentInChildren<Text>().text == "False") && !stateText.respuestaVerdad)
+            else if ((tappedButton.GetComponentInChildren<Text>().text == "Falso" || tappedButton.GetComponentInChildren<Text>().text == "False") && !coloresLocosManager.respuestaVerdad)
             {
-                stateText.ganadorJugador2 = true;
+                coloresLocosManager.ganadorJugador2 = true;
             }
             else
             {
-                stateText.ganadorJugador1 = true;
+                coloresLocosManager.ganadorJugador1 = true;
             }
         }
     }
