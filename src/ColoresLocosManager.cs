@@ -98,17 +98,17 @@ public class ColoresLocosManager : MonoBehaviour
         main = GameObject.Find("Main").GetComponent<Main>();
         // Needs playerNumber of at least 2, otherwise the loop below never finds a distinct second
         // player.
-        int a2 = Random.Range(0, main.playerNumber);
-        int a3 = 0;
+        int randomPlayerOne = Random.Range(0, main.playerNumber);
+        int randomPlayerTwo;
         
         do
         {
-            a3 = Random.Range(0, main.playerNumber);
+            randomPlayerTwo = Random.Range(0, main.playerNumber);
         }
-        while (a2 == a3);
+        while (randomPlayerOne == randomPlayerTwo);
 
-        playerOne = main.playerList[a2];
-        playerTwo = main.playerList[a3];
+        playerOne = main.playerList[randomPlayerOne];
+        playerTwo = main.playerList[randomPlayerTwo];
         playerOneNameText.text = playerOne;
         playerTwoNameText.text = playerTwo;
     }
