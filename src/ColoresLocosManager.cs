@@ -224,101 +224,101 @@ public class ColoresLocosManager : MonoBehaviour
     }
 
     /// <summary>
-    /// A color_ of 999 means the ink matches the word, so both texts are coloured by the word
+    /// A _color of 999 means the ink matches the word, so both texts are coloured by the word
     /// index; any other value is used as the ink index. Words are Spanish in every language, and an
     /// index outside 0..5 leaves the texts unchanged.
     /// </summary>
-    public void CambiarPalabraYColor(int palabra, int color_ = 999)
+    public void CambiarPalabraYColor(int _palabra, int _color = 999)
     {
-        switch (palabra)
+        switch (_palabra)
         {
             case 0:
                 palabra1.text = "Rojo";
                 palabra2.text = "Rojo";
-                if (color_ == 999)
+                if (_color == 999)
                 {
-                    palabra1.color = color[palabra];
-                    palabra2.color = color[palabra];
+                    palabra1.color = color[_palabra];
+                    palabra2.color = color[_palabra];
                 }
                 else
                 {
-                    palabra1.color = color[color_];
-                    palabra2.color = color[color_];
+                    palabra1.color = color[_color];
+                    palabra2.color = color[_color];
                 }
                 break;
 
             case 1:
                 palabra1.text = "Verde";
                 palabra2.text = "Verde";
-                if (color_ == 999)
+                if (_color == 999)
                 {
-                    palabra1.color = color[palabra];
-                    palabra2.color = color[palabra];
+                    palabra1.color = color[_palabra];
+                    palabra2.color = color[_palabra];
                 }
                 else
                 {
-                    palabra1.color = color[color_];
-                    palabra2.color = color[color_];
+                    palabra1.color = color[_color];
+                    palabra2.color = color[_color];
                 }
                 break;
 
             case 2:
                 palabra1.text = "Azul";
                 palabra2.text = "Azul";
-                if (color_ == 999)
+                if (_color == 999)
                 {
-                    palabra1.color = color[palabra];
-                    palabra2.color = color[palabra];
+                    palabra1.color = color[_palabra];
+                    palabra2.color = color[_palabra];
                 }
                 else
                 {
-                    palabra1.color = color[color_];
-                    palabra2.color = color[color_];
+                    palabra1.color = color[_color];
+                    palabra2.color = color[_color];
                 }
                 break;
 
             case 3:
                 palabra1.text = "Amarillo";
                 palabra2.text = "Amarillo";
-                if (color_ == 999)
+                if (_color == 999)
                 {
-                    palabra1.color = color[palabra];
-                    palabra2.color = color[palabra];
+                    palabra1.color = color[_palabra];
+                    palabra2.color = color[_palabra];
                 }
                 else
                 {
-                    palabra1.color = color[color_];
-                    palabra2.color = color[color_];
+                    palabra1.color = color[_color];
+                    palabra2.color = color[_color];
                 }
                 break;
 
             case 4:
                 palabra1.text = "Negro";
                 palabra2.text = "Negro";
-                if (color_ == 999)
+                if (_color == 999)
                 {
-                    palabra1.color = color[palabra];
-                    palabra2.color = color[palabra];
+                    palabra1.color = color[_palabra];
+                    palabra2.color = color[_palabra];
                 }
                 else
                 {
-                    palabra1.color = color[color_];
-                    palabra2.color = color[color_];
+                    palabra1.color = color[_color];
+                    palabra2.color = color[_color];
                 }
                 break;
 
             case 5:
                 palabra1.text = "Blanco";
                 palabra2.text = "Blanco";
-                if (color_ == 999)
+                if (_color == 999)
                 {
-                    palabra1.color = color[palabra];
-                    palabra2.color = color[palabra];
+                    palabra1.color = color[_palabra];
+                    palabra2.color = color[_palabra];
                 }
                 else
                 {
-                    palabra1.color = color[color_];
-                    palabra2.color = color[color_];
+                    palabra1.color = color[_color];
+                    palabra2.color = color[_color];
                 }
                 break;
         }
