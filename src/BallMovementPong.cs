@@ -102,7 +102,7 @@ public class BallMovementPong : MonoBehaviour
                 // object is removed after 5 seconds.
                 m.simulationSpeed = 0.4f;
             }
-            Destroy(go.gameObject, 5f);
+            Destroy(go, 5f);
 
             pm.ganadorJugador1 = true;
 
@@ -121,7 +121,7 @@ public class BallMovementPong : MonoBehaviour
                 var m = t.main;
                 m.simulationSpeed = 0.4f;
             }
-            Destroy(go.gameObject, 5f);
+            Destroy(go, 5f);
             pm.ganadorJugador2 = true;
 
             pm.nextState = 4;

@@ -379,9 +379,7 @@ public class DodgeManager : MonoBehaviour
 
                     if (hit.transform.tag == "Player")
                     {
-                        Vector3 pos = new Vector3();
-
-                        pos = Input.GetTouch(i).position;
+                        Vector3 pos = Input.GetTouch(i).position;
 
                         // Depth 75 is the distance from the camera at which the screen point is
                         // turned into world space.

@@ -134,8 +134,7 @@ public class PongManager : MonoBehaviour
                         // has to be true for the move to happen.
                         if (Input.GetMouseButton(0) && hit.transform.tag == "Player")
                         {
-                            Vector3 v3 = new Vector3();
-                            v3 = Input.GetTouch(i).position;
+                            Vector3 v3 = Input.GetTouch(i).position;
                             // Projects the touch to a depth of 80 from the camera, and keeps the
                             // paddle's own y so it only slides sideways.
                             v3.z = 80f;
@@ -156,8 +155,7 @@ public class PongManager : MonoBehaviour
                     {
                         if (Input.GetMouseButton(0) && hit.transform.tag == "Player")
                         {
-                            Vector3 v3 = new Vector3();
-                            v3 = Input.GetTouch(i).position;
+                            Vector3 v3 = Input.GetTouch(i).position;
                             v3.z = 80f;
                             v3 = Camera.main.ScreenToWorldPoint(v3);
                             v3.y = hit.transform.position.y;

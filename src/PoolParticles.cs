@@ -72,7 +72,7 @@ public class PoolParticles : MonoBehaviour {
             if (poolGO[i].name == prefab.name + "(Clone)" && !poolGO[i].activeSelf)
             {
                 GameObject go = poolGO[i];
-                go.gameObject.SetActive(true);
+                go.SetActive(true);
                 go.transform.position = position;
                 go.transform.rotation = rotation;
                 return go;
